@@ -306,3 +306,15 @@ public class TapTextSetting : MonoBehaviour
         return tapTextBase;
     }
 }
+
+/// <summary>
+/// タップテキストの入れ物。GetTapTextData がテーブルの値を写して返す。
+/// </summary>
+public class TapTextSettingBase
+{
+    public string id;//テキストID（GetTapTextDataで入る）
+    public int roomNumber;//部屋番号
+    public string text;//表示する文章
+    public string se;//再生する効果音
+    public bool continuation;//続きのテキストがあるか
+}
