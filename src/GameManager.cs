@@ -338,9 +338,8 @@ public class GameManager : LayoutController
                 }
             }
             //リストは１つ減ったからTrueにしてた値を戻す
+            UserData.SetFlag("ItemMax", false);
         }
-        // Cleared even when lostItem is false and nothing left the bag.
-        UserData.SetFlag("ItemMax", false);
         UserData.selectedItem = 0;
         SetItemBagImage();
     }

@@ -21,6 +21,52 @@ public class TitleManager : LayoutController
         OpenPopup("Popup_Review");
     }
 
+    /// <summary>
+    /// はじめから（途中の保存データがあれば確認のポップアップ）
+    /// </summary>
+    public void OnClickStart()
+    {
+        Sound.PlaySE("pyoko");
+        if (UserData.GetFlag("GameStart"))
+        {
+            OpenPopup("Popup_Continue");
+        }
+        else
+        {
+            ChangeScene("MangaScene");
+        }
+    }
+
+    /// <summary>
+    /// つづきから
+    /// </summary>
+    public void OnClickContinue()
+    {
+        Sound.PlaySE("pyoko");
+        ChangeScene("GameScene");
+    }
+
+    public void OnClickSoundOn()
+    {
+        Sound.SetSoundEnable();
+        Sound.PlaySE("pyoko");
+    }
+
+    public void OnClickSoundOff()
+    {
+        Sound.SetSoundDisable();
+        Sound.PlaySE("pyoko");
+    }
+
+    /// <summary>
+    /// 前回までのあらすじ
+    /// </summary>
+    public void OnClickSynopsis()
+    {
+        Sound.PlaySE("pyoko");
+        OpenPopup("Popup_Synopsis");
+    }
+
     void OpenPopup(string _popupName)
     {
         GameObject go = Instantiate(Resources.Load("Prefabs/Popup/" + _popupName)) as GameObject;

@@ -147,8 +147,15 @@ namespace UnityEngine
                         DestroyNow(root);
                     }
                 }
-                Layout.Scene(scene);
-                Print("== " + scene);
+                try
+                {
+                    Layout.Scene(scene);
+                    Print("== " + scene);
+                }
+                catch (Exception e)
+                {
+                    Report(e);
+                }
             }
         }
 
