@@ -53,9 +53,28 @@ sealed class Play
         return text;
     }
 
+    // One launch that continues the saved game from the title.
+    public string Game(params string[] commands)
+    {
+        return Run(new[] { "tap ButtonContinue" }.Concat(commands).ToArray());
+    }
+
     // The output after the last command that starts with this text.
     public static string After(string output, string command)
     {
         return output.Substring(output.LastIndexOf("> " + command, StringComparison.Ordinal));
+    }
+
+    // What each "look" printed, in order.
+    public static List<string> Looks(string output)
+    {
+        return output.Split("> ").Where(part => part.StartsWith("look\n")).ToList();
+    }
+
+    // The room shown in a look.
+    public static string Room(string look)
+    {
+        var at = look.IndexOf("(Clone)", look.IndexOf("\nRoom\n", StringComparison.Ordinal), StringComparison.Ordinal);
+        return look.Substring(look.LastIndexOf(' ', at) + 1, at - look.LastIndexOf(' ', at) - 1);
     }
 }
