@@ -24,11 +24,6 @@ namespace UnityEngine
             get { return "DefaultCompany"; }
         }
 
-        public static string productName
-        {
-            get { return "Program"; }
-        }
-
         // From the process's culture, which LANG sets.
         public static SystemLanguage systemLanguage
         {
