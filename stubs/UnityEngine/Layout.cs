@@ -137,7 +137,6 @@ namespace UnityEngine
                 {
                     if (pair.Key.depth == 0)
                     {
-                        pair.Value.layout = layout;
                         Engine.EndBuild(pair.Value);
                     }
                 }

@@ -9,18 +9,15 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        static Dictionary<string, string> files;
+        // Every file under an indexed folder, by "folder/relative/path.ext" in any letter case.
+        static readonly Dictionary<string, string> files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        static readonly HashSet<string> indexedFolders = new HashSet<string>();
 
         internal static string Find(string folder, string path, string extension)
         {
             var root = Path.Combine(AppContext.BaseDirectory, folder);
-            if (files == null)
+            if (indexedFolders.Add(folder) && Directory.Exists(root))
             {
-                files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            }
-            if (!files.ContainsKey(folder) && Directory.Exists(root))
-            {
-                files[folder] = root;
                 foreach (var file in Directory.EnumerateFiles(root, "*", SearchOption.AllDirectories))
                 {
                     files[folder + "/" + Path.GetRelativePath(root, file).Replace('\\', '/')] = file;
