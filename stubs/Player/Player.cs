@@ -18,7 +18,7 @@ static class Player
         Console.OutputEncoding = Encoding.UTF8;
         PlayerPrefs.Load(PrefsFile);
         Engine.LoadScene("BootScene");
-        RunWhilePending(Engine.now);
+        RunWhilePending();
 
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -31,7 +31,6 @@ static class Player
             Console.WriteLine("> " + line);
             var parts = line.Split(' ', 2);
             var argument = parts.Length > 1 ? parts[1].Trim() : string.Empty;
-            var start = Engine.now;
             switch (parts[0])
             {
                 case "tap":
@@ -55,7 +54,7 @@ static class Player
                     break;
             }
             RunFor(SettleTime);
-            RunWhilePending(Engine.now);
+            RunWhilePending();
         }
         PlayerPrefs.Save(PrefsFile);
     }
@@ -63,14 +62,15 @@ static class Player
     static void RunFor(double seconds)
     {
         var end = Engine.now + seconds;
-        while (Engine.now < end - 1e-6)
+        while (!Engine.Due(end))
         {
             Engine.Frame();
         }
     }
 
-    static void RunWhilePending(double start)
+    static void RunWhilePending()
     {
+        var start = Engine.now;
         while (Engine.Pending && Engine.now - start < MaxSettleTime)
         {
             Engine.Frame();

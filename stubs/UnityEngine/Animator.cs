@@ -52,7 +52,7 @@ namespace UnityEngine
         {
             foreach (var animator in playingAnimators.ToList())
             {
-                while (animator.playing != null && !animator.destroyed && Engine.now >= animator.nextTime - 1e-4)
+                while (animator.playing != null && !animator.destroyed && Engine.Due(animator.nextTime))
                 {
                     var events = animator.clips[animator.playing];
                     var name = events[animator.nextEvent++];

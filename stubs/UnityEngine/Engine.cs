@@ -100,7 +100,7 @@ namespace UnityEngine
                 {
                     routines.Remove(routine);
                 }
-                else if (frame >= routine.resumeFrame && now >= routine.resumeTime - Epsilon)
+                else if (frame >= routine.resumeFrame && Due(routine.resumeTime))
                 {
                     routines.Remove(routine);
                     Step(routine);
@@ -113,7 +113,7 @@ namespace UnityEngine
                 {
                     invokes.Remove(call);
                 }
-                else if (now >= call.due - Epsilon)
+                else if (Due(call.due))
                 {
                     invokes.Remove(call);
                     Send(call.owner, call.method);
@@ -123,6 +123,12 @@ namespace UnityEngine
             Animator.Tick();
             DG.Tweening.Tweener.Tick();
             EndOfFrame();
+        }
+
+        // Whether a time is reached, allowing for the rounding of the summed frame times.
+        internal static bool Due(double time)
+        {
+            return now >= time - Epsilon;
         }
 
         static void EndOfFrame()
