@@ -69,9 +69,13 @@ public class DetailFieldController : LayoutController
         }
         else
         {
-            // The count never goes past 5.
+            // The count never goes past 5. A dig at 5 offers the bell again, in case the bag was
+            // full when the count reached it.
             if (tapCount == 5)
+            {
+                GetItemBell();
                 return;
+            }
 
             tapCount++;
             UserData.SetInt("shovelUseCount", tapCount);

@@ -107,8 +107,8 @@ public class Room1Controller : LayoutController
         /// </summary>
         private void SetImageOverseas()
         {
-                roomGO["TextLeft"].GetComponent<TMPro.TextMeshPro>().text = "揍他";
-                roomGO["TextRight"].GetComponent<TMPro.TextMeshPro>().text = "溜了";
+                roomGO["TextLeft"].GetComponent<TMPro.TextMeshPro>().text = Initializer.language == "English" ? "Fight" : "揍他";
+                roomGO["TextRight"].GetComponent<TMPro.TextMeshPro>().text = Initializer.language == "English" ? "Escape" : "溜了";
                 roomGO["Mutans"].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("Mutans");
                 roomGO["GameOverImage"].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("GameOverImage");
         }

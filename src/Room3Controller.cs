@@ -120,8 +120,8 @@ public class Room3Controller : LayoutController
 
     private void SetImageOverseas()
     {
-        roomGO["TextLeft"].GetComponent<TextMeshPro>().text = "揍他";
-        roomGO["TextRight"].GetComponent<TextMeshPro>().text = "溜了";
+        roomGO["TextLeft"].GetComponent<TextMeshPro>().text = Initializer.language == "English" ? "Fight" : "揍他";
+        roomGO["TextRight"].GetComponent<TextMeshPro>().text = Initializer.language == "English" ? "Escape" : "溜了";
         roomGO["GameOverImage"].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("GameOverImage");
     }
 

@@ -85,8 +85,8 @@ public class Room4Controller : LayoutController
 
         if (UserData.GetFlag("BossCatAnimationEnd"))
         {
-            // TaxiMove returns at once if its flag is saved, because ChangeImagesByFlag has then
-            // already placed the taxi at x = 0.
+            // TaxiMove only shows the door if its flag is saved, because ChangeImagesByFlag has
+            // then already placed the taxi at x = 0.
             TaxiMove();
             gameManager.SetArrow("N");
             // With GameClear saved, the door collider is shown straight away.
@@ -174,8 +174,13 @@ public class Room4Controller : LayoutController
     //タクシー到着後移動させる
     private void TaxiMove()
     {
+        // With the flag saved the taxi has arrived, so only the door is shown, as the Invoke
+        // below may have been lost with the scene.
         if (UserData.GetFlag("TaxiMove"))
+        {
+            TaxiDoorOpen();
             return;
+        }
         Transform taxiTransform = roomGO["Taxi"].transform;
         // The flag is saved at once, before the 1 s tween ends.
         taxiTransform.DOLocalMove(new Vector3(0, taxiTransform.localPosition.y, taxiTransform.localPosition.z), 1f);

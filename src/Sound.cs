@@ -126,7 +126,7 @@ public class Sound : MonoBehaviour
 		// Only one voice plays at a time. It is keyed by character so StopVoice can find it.
 		Voice[characterName] = player.AddComponent<SoundPlayer>();
 		Voice[characterName].Play(Resources.Load("Sounds/Voise/" + fileName) as AudioClip, volume, false);
-		// Cleared by SoundPlayer when a non-looping clip finishes.
+		// Cleared by SoundPlayer when a non-looping clip finishes, or when the voice is stopped.
 		isLipAnimation = true;
 	}
 
@@ -142,6 +142,8 @@ public class Sound : MonoBehaviour
 		}
 
 		Voice.Remove(characterName);
+		// The player goes before its clip ends, so it can no longer clear the flag.
+		isLipAnimation = false;
 	}
 
 	public static void StopAllVoice()
@@ -155,6 +157,7 @@ public class Sound : MonoBehaviour
 			pair.Value.FadeOut(0.0f);
 		}
 		Voice = new Dictionary<string, SoundPlayer>();
+		isLipAnimation = false;
 	}
 
 	public static void StopAllSound()

@@ -148,6 +148,15 @@ public class EscapeTests
     }
 
     [Fact]
+    public void ADigAtFiveStillGivesTheBellThatAFullBagRefused()
+    {
+        var play = Saved("shovelUseCount=5", "Item1=18", "ItemCount=1");
+        var looks = Play.Looks(play.Game("tap RightButton", "tap FieldMount", "tap Item_1", "tap FieldMount", "look"));
+
+        Assert.Contains("Item_2 [Bell]", looks[0]);
+    }
+
+    [Fact]
     public void TheStumpGivesTheShovelAndAfterTheDriverTheSeed()
     {
         var play = Saved("Item1=7", "ItemCount=1");
@@ -230,6 +239,16 @@ public class EscapeTests
         var output = Saved().Game("tap BearHip", "tap ButtonFight");
 
         Assert.Contains("> tap ButtonFight\n♪ SE_punch\n" + GameOver, output);
+    }
+
+    [Fact]
+    public void TheBearAndTheGermOfferFightAndEscapeInEnglish()
+    {
+        var play = new Play { Language = "en_US.UTF-8" }.Saved("TutorialFinish=1", "UseItemFishingRodLake=1");
+        var looks = Play.Looks(play.Game("tap BearHip", "look", "tap ButtonEscape", "tap LeftButton", "tap UMAafter", "tap Mutans", "look"));
+
+        Assert.Equal(new[] { "Room3", "Room1" }, looks.Select(Play.Room));
+        Assert.All(looks, look => Assert.Contains("TextLeft \"Fight\"\n      ButtonEscape\n        TextRight \"Escape\"\n", look));
     }
 
     [Fact]
@@ -349,6 +368,14 @@ public class EscapeTests
         Assert.Contains("Taxi\n      TaxiDoor\n", looks[3]);
         Assert.Contains("> tap TaxiDoor\n== MangaScene\n♪ SE_Owari\n", output);
         Assert.Equal(1, play.Prefs()["GameClear"]);
+    }
+
+    [Fact]
+    public void TheTaxiDoorIsThereWhenTheFarmIsEnteredAgainAfterTheTaxiCame()
+    {
+        var look = Play.Looks(Saved("UseItemBell=1", "BossCatAnimationEnd=1", "TaxiMove=1").Game("tap RightButton", "look"))[0];
+
+        Assert.Contains("Taxi\n      TaxiDoor\n", look);
     }
 
     [Fact]

@@ -78,6 +78,19 @@ public class GameSceneTests
     }
 
     [Fact]
+    public void AStoppedVoiceEndsTheLipAnimation()
+    {
+        Sound.Initialize();
+        Sound.PlayVoice("WhiteCat", "nya");
+        Sound.StopVoice("WhiteCat");
+        Assert.False(Sound.isLipAnimation);
+
+        Sound.PlayVoice("WhiteCat", "nya");
+        Sound.StopAllSound();
+        Assert.False(Sound.isLipAnimation);
+    }
+
+    [Fact]
     public void APickedUpItemFillsASlotThatOneTapSelectsAndASecondTapExplains()
     {
         var play = new Play().Saved("TutorialFinish=1");
