@@ -3,8 +3,8 @@ using DG.Tweening;
 using System.Collections;
 
 /// <summary>
-/// Owns one AudioSource on its own GameObject. The object is destroyed on Stop, or when a
-/// non-looping clip ends.
+/// Owns one AudioSource on its own GameObject. The object is destroyed on Stop, which FadeOut
+/// calls once the volume reaches 0, or when a non-looping clip ends.
 /// </summary>
 public class SoundPlayer : MonoBehaviour
 {
@@ -28,8 +28,7 @@ public class SoundPlayer : MonoBehaviour
 
 	public void FadeOut(float fadeTime)
 	{
-		audioSource.DOFade(audioSource.volume, fadeTime).SetEase(Ease.InCubic);
-		Stop();
+		audioSource.DOFade(0, fadeTime).SetEase(Ease.InCubic).OnComplete(Stop);
 	}
 
 	public void Stop()
