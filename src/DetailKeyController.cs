@@ -18,7 +18,7 @@ public class DetailKeyController : LayoutController
     int[] answer = { 0, 1, 1, 1 };
     int[] correctAnswer = { 0, 5, 3, 2 };
 
-    bool isEpual = true;
+    bool isEqual = true;
 
     //登録されたオブジェクトをキーで呼び出す辞書
     private static Dictionary<string, GameObject> roomGO = new Dictionary<string, GameObject>();
@@ -81,7 +81,7 @@ public class DetailKeyController : LayoutController
             UserData.SetKeyQuestAnswer(i, 1);
             roomGO["Panel" + i].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("PadlockButton" + UserData.GetKeyQuestAnswer(i));
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     private void SetImage()
@@ -131,13 +131,13 @@ public class DetailKeyController : LayoutController
         { 
             if(!correctAnswer[i].Equals(answer[i]))
             {
-                // isEpual is set back to true only in Reset, which runs after a failed check.
-                isEpual = false;
+                // isEqual is set back to true only in Reset, which runs after a failed check.
+                isEqual = false;
                 break;
             }
         }
 
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             // A wrong attempt sets all three panels back to 1, both in memory and in saved data.

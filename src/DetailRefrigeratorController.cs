@@ -16,7 +16,7 @@ public class DetailRefrigeratorController : LayoutController
     /// </summary>
     private int[] answer = { 0, 1, 1, 1, 1 };
     private int[] correctAnswer = { 0, 2, 2, 4, 2 };
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -85,7 +85,7 @@ public class DetailRefrigeratorController : LayoutController
                 atlasSprite.GetSprite("Refrigerator_Panel" + UserData.GetRefrigeratorQuestAnswer(i));
         }
 
-        isEpual = true;
+        isEqual = true;
     }
 
     //UserDataに保存されている情報を元にパネルの画像を設定する
@@ -141,14 +141,14 @@ public class DetailRefrigeratorController : LayoutController
         {
             if (!(correctAnswer[i].Equals(answer[i])))
             {
-                // isEpual goes back to true only in Reset, which runs right after each failure, so
+                // isEqual goes back to true only in Reset, which runs right after each failure, so
                 // each check starts from true.
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
 
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             // On failure every panel returns to 1, both on screen and in UserData.

@@ -28,7 +28,7 @@ public class DetailStonePlateController : LayoutController
         /// Cleared on a mismatch and set back to true only in Reset, which every failed check
         /// calls.
         /// </summary>
-        private bool isEpual = true;
+        private bool isEqual = true;
         public override IEnumerator OnActiveLayout()
         {
                 UserData.isDetail = true;
@@ -113,7 +113,7 @@ public class DetailStonePlateController : LayoutController
                         roomGO["Plate" + i].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("Flower" + plateColor[i] + answer[i]);
                 }
 
-                isEpual = true;
+                isEqual = true;
         }
 
         private void SetImage()
@@ -160,12 +160,12 @@ public class DetailStonePlateController : LayoutController
                 {
                         if (!correctAnswer[i].Equals(answer[i]))
                         {
-                                isEpual = false;
+                                isEqual = false;
                                 break;
                         }
                 }
 
-                if (isEpual == false)
+                if (isEqual == false)
                 {
                         gameManager.ShowTapText("QuestFailure");
                         Reset();

@@ -17,7 +17,7 @@ public class DetailWashBasinController : LayoutController
     /// index 0 is unused. The correct 1, 7, 5, 2 mean 0, -270, -180 and -45 degrees.
     /// </summary>
     private float[] panelRotate = { 0, 0, -45, -90, -135, -180, -225, -270, -315 };
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -80,7 +80,7 @@ public class DetailWashBasinController : LayoutController
             roomGO["Panel" + i].transform.DORotate(new Vector3(0, 0, panelRotate[answer[i]]), 0.5f);
         }
 
-        isEpual = true;
+        isEqual = true;
     }
 
     //UserDataに保存されている情報を元にパネルの画像を設定する
@@ -135,12 +135,12 @@ public class DetailWashBasinController : LayoutController
         {
             if (!(correctAnswer[i].Equals(answer[i])))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
 
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             // On failure every dial is saved as 1 and turns back to 0 degrees.
