@@ -49,7 +49,7 @@ public class BearAnimationController : MonoBehaviour
 
     private void ChangeCommandTextGameOver()
     {
-        roomController.ChangeGameOverComandText2();
+        roomController.ChangeGameOverCommandText2();
     }
 
     private void HideCommand()

@@ -49,7 +49,7 @@ public class MutansAnimationController : MonoBehaviour
     /// </summary>
     private void ChangeCommandTextGameOver()
     {
-        roomController.ChangeGameOverComandText2();
+        roomController.ChangeGameOverCommandText2();
     }
 
     private void HideCommand()

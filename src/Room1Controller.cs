@@ -176,7 +176,7 @@ public class Room1Controller : LayoutController
 
                 if (UserData.selectedItem != 9)
                 {
-                        ChangeGameOverComandText1();
+                        ChangeGameOverCommandText1();
                 }
                 else
                 {
@@ -187,7 +187,7 @@ public class Room1Controller : LayoutController
                 Sound.PlaySE("punch");
         }
 
-        private void ChangeGameOverComandText1()
+        private void ChangeGameOverCommandText1()
         {
                 roomGO["CommandCollider"].SetActive(true);
 
@@ -208,7 +208,7 @@ public class Room1Controller : LayoutController
                 Invoke("StartGameOverAnimation", 1f);
         }
 
-        public void ChangeGameOverComandText2()
+        public void ChangeGameOverCommandText2()
         {
                 if (Initializer.language == "Japanese")
                 {

@@ -228,7 +228,7 @@ public class Room3Controller : LayoutController
         // the bear is fed.
         if (UserData.selectedItem != 4)
         {
-            ChangeGameOverComandText1();
+            ChangeGameOverCommandText1();
         }
         else
         {
@@ -239,7 +239,7 @@ public class Room3Controller : LayoutController
     }
 
     //ゲームオーバーテキストに変更1
-    private void ChangeGameOverComandText1()
+    private void ChangeGameOverCommandText1()
     {
         roomGO["CommandCollider"].SetActive(true);
         if (Initializer.language == "Japanese")
@@ -260,7 +260,7 @@ public class Room3Controller : LayoutController
     }
 
     //ゲームオーバーテキストに変更2
-    public void ChangeGameOverComandText2()
+    public void ChangeGameOverCommandText2()
     {
         if (Initializer.language == "Japanese")
         {

@@ -109,11 +109,11 @@ public class UserData : MonoBehaviour
         PlayerPrefs.SetInt("StonePlateQuestNumber" + number, count);
     }
 
-    private static bool GetBool(string key, bool defalutValue)
+    private static bool GetBool(string key, bool defaultValue)
     {
         // The default only applies when the key is missing. Once a key exists, only a stored 1
         // counts as true, so any other int written to it through SetInt reads as false.
-        int result = PlayerPrefs.GetInt(key, defalutValue ? 1 : 0);
+        int result = PlayerPrefs.GetInt(key, defaultValue ? 1 : 0);
         return result == 1;
     }
     private static void SetBool(string key, bool value)
