@@ -373,14 +373,8 @@ public class HintSetting : MonoBehaviour
     public static int GetMaxPage()
     {
         int maxPage;
-        var hintSettingData = new Dictionary<int, HintSettingBase>();
-
-        foreach (var hintData in hintSetting)
-        {
-            hintSettingData[hintData.Key] = hintData.Value;
-        }
         //日本語前提
-        maxPage = hintSettingData.Count;
+        maxPage = hintSetting.Count;
         // The count is divided by seven and rounded up. For example, 14 hints give exactly 2
         // pages, 15 would give 3, and an empty table gives 0.
         if (maxPage % 7 == 0)
