@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Jobs 13 to 24: every puzzle and encounter of the escape, the right way and the wrong way.
+// Every puzzle and encounter of the escape, the right way and the wrong way.
 public class EscapeTests
 {
     const string GameOver = "♪ SE_stupid\n== MovieAdBeforeScene\n(interstitial)\n";

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 8 to 12 and 30: the tutorial, moving between rooms and close-ups, the item bag, combining,
-// tap texts and the three languages.
+// The tutorial, moving between rooms and close-ups, the item bag, combining, tap texts and the
+// three languages.
 public class GameSceneTests
 {
     [Fact]

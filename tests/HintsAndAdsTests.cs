@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Jobs 26, 28 and 29: hints, interstitials on every second pause, and the music around ads.
+// Hints, interstitials on every second pause, and the music around ads.
 public class HintsAndAdsTests
 {
     static int Count(string output, string text)

@@ -1,7 +1,6 @@
 using Xunit;
 
-// Jobs 3 to 7, 25 and 27: new game, continue, sound on and off, the synopsis, the manga, game
-// over and the clear screen.
+// New game, continue, sound on and off, the synopsis, the manga, game over and the clear screen.
 public class ScreensTests
 {
     [Fact]

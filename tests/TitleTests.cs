@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 1, 2 and 31: the boot, the review request on every third launch, saved progress.
+// The boot, the review request on every third launch, saved progress.
 public class TitleTests
 {
     const string StorePage = "OpenURL https://play.google.com/store/apps/details?id=com.DefaultCompany.Program";
